@@ -6,7 +6,7 @@ public class ALL : MonoBehaviour
     public GameObject[] Prefabs;
     public int zz;
     public int dd;
-    public bool Next = true;
+    public bool Next = false;
     public int Name = 0;
     public int[] BianNum;
     public int[] XiangNum;
@@ -21,7 +21,7 @@ public class ALL : MonoBehaviour
         GameObject.Find("Num2").transform.localScale = new Vector3(0.45f, 0.45f, 0.45f);
         // Random start index into Prefabs; each tile takes one of three prefabs from here, then
         // the window moves on.
-        zz = UnityEngine.Random.Range(0, Prefabs.Length);
+        zz = UnityEngine.Random.Range(0, Prefabs.Length - 2);
         for (int i = 0; i < 8; i++)
         {
             for (int j = 0; j < 8; j++)

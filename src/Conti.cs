@@ -125,6 +125,7 @@ public class Conti : MonoBehaviour
                     GameObject.Find("Num2").transform.localScale = new Vector3(0.55f, 0.55f, 0.55f);
                     GameObject.Find("Num1").transform.localScale = new Vector3(0.45f, 0.45f, 0.45f);
                     SwitchOn = true;
+                    Wrn1 = true;
                     // With no YNum present, the value comes from the sprite on the player's own
                     // Num object.
                     if (GameObject.Find("YNum") == null)
@@ -280,6 +281,7 @@ public class Conti : MonoBehaviour
                     GameObject.Find("Num1").transform.localScale = new Vector3(0.55f, 0.55f, 0.55f);
                     GameObject.Find("Num2").transform.localScale = new Vector3(0.45f, 0.45f, 0.45f);
                     SwitchOn = true;
+                    Wrn = true;
 
                     // 这两个都选过之后YNum就不存在 之前判断时的错误
                     if (GameObject.Find("YNum") == null)

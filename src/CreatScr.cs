@@ -114,12 +114,13 @@ public class CreatScr: MonoBehaviour{
             }
 
         }
-        // This exclusion check indexes the square by numTurnScr1.allNum2 on both players' turns.
-        // It decides whether the wrong and switch handling runs at all.
-        if (allScr.children[numTurnScr1.allNum2] != 190 && allScr.children[numTurnScr1.allNum2] != 191 && allScr.children[numTurnScr1.allNum2] != 192 && allScr.children[numTurnScr1.allNum2] != 210
-                   && allScr.children[numTurnScr1.allNum2] != 211 && allScr.children[numTurnScr1.allNum2] != 212 && allScr.children[numTurnScr1.allNum2] != 225 && allScr.children[numTurnScr1.allNum2] != 226
-                    && allScr.children[numTurnScr1.allNum2] != 227 && allScr.children[numTurnScr1.allNum2] != 280 && allScr.children[numTurnScr1.allNum2] != 281 && allScr.children[numTurnScr1.allNum2] != 282
-                    && allScr.children[numTurnScr1.allNum2] != 289 && allScr.children[numTurnScr1.allNum2] != 293 && allScr.children[numTurnScr1.allNum2] != 294 && allScr.children[numTurnScr1.allNum2] != 295)
+        // This exclusion check indexes the square of the acting player, as the panel check above
+        // does. It decides whether the wrong and switch handling runs at all.
+        int square = allScr.Next ? numTurnScr1.allNum2 : numTurnScr.allNum1;
+        if (allScr.children[square] != 190 && allScr.children[square] != 191 && allScr.children[square] != 192 && allScr.children[square] != 210
+                   && allScr.children[square] != 211 && allScr.children[square] != 212 && allScr.children[square] != 225 && allScr.children[square] != 226
+                    && allScr.children[square] != 227 && allScr.children[square] != 280 && allScr.children[square] != 281 && allScr.children[square] != 282
+                    && allScr.children[square] != 289 && allScr.children[square] != 293 && allScr.children[square] != 294 && allScr.children[square] != 295)
         {
             // Wrong answer: stop the timer, pass the turn, and move the current player back by the
             // number rolled.

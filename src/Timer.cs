@@ -434,6 +434,7 @@ public class Timer : MonoBehaviour {
         // instead of false.
         if(Switch2.activeSelf)
         {
+            GameObject.Find("Timer").GetComponent<Text>().enabled = false;
             TimerStart = false;
 
             conti.isRight = true;
