@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests
@@ -21,5 +22,47 @@ public class MenuTests
         Assert.True(Engine.HasQuit);
         new Game().Play("click StartBtn");
         Assert.Equal("Loading1", Engine.SceneName);
+    }
+
+    [Fact]
+    public void GoOpensTheLoadingScreenWhoseBarCountsAStepAFrameThenOpensMain()
+    {
+        var game = new Game().Play("click StartBtn", "click Go");
+        Assert.Equal("LoadingScene", Engine.SceneName);
+        for (var percent = 2; percent <= 100; percent++)
+        {
+            game.Play("wait 0.02");
+            Assert.Equal(percent + "%", Game.Script<Text>("Text").text);
+            Assert.Equal(percent * 0.01f, Game.Script<Slider>("Slider").value, 4);
+        }
+        game.Play("wait 0.02");
+        Assert.Equal("Main", Engine.SceneName);
+    }
+
+    [Fact]
+    public void CloudsDriftLeftAtTheirSpeedAndWrapRound()
+    {
+        var game = new Game().Play("wait 1");
+        Assert.Equal(-0.2f, Game.Shown("Cloud1").transform.localPosition.x, 3);
+        Assert.Equal(599.8f, Game.Shown("Cloud2").transform.localPosition.x, 2);
+        Game.Shown("Cloud1").transform.localPosition = new Vector3(-1067.9f, 300);
+        Game.Shown("Cloud2").transform.localPosition = new Vector3(-1075.9f, 200);
+        game.Play("wait 1");
+        Assert.Equal(1067.9f, Game.Shown("Cloud1").transform.localPosition.x, 2);
+        Assert.Equal(1075.9f, Game.Shown("Cloud2").transform.localPosition.x, 2);
+    }
+
+    [Fact]
+    public void LandingOnTheLastSquareOpensTheEndScreenWhoseButtonsRestartAndExit()
+    {
+        var game = Game.Board(1);
+        Game.Script<NumTurn>("Num1").allNum1 = 62;
+        game.Play("hold Num1 10", "wait 6");
+        Assert.Equal("End", Engine.SceneName);
+        game.Play("click Restart", "wait 0.1");
+        Assert.Equal("Main", Engine.SceneName);
+        Game.Script<NumTurn>("Num1").allNum1 = 62;
+        game.Play("hold Num1 10", "wait 6", "click Exit");
+        Assert.True(Engine.HasQuit);
     }
 }
