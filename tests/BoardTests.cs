@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class BoardTests
@@ -35,10 +36,9 @@ public class BoardTests
         Assert.Equal(0.55f, Game.Shown("Num1").transform.localScale.x);
         Assert.Equal(0.45f, Game.Shown("Num2").transform.localScale.x);
         game.Play("hold Num1 10");
-        Assert.Equal("30", Game.Script<UnityEngine.UI.Text>("Timer").text);
-        Assert.True(Game.Script<UnityEngine.UI.Text>("Timer").enabled);
-        var face = Game.Sprite("Num1");
-        Assert.Equal("Num3", face);
+        Assert.Equal("30", Game.Script<Text>("Timer").text);
+        Assert.True(Game.Script<Text>("Timer").enabled);
+        Assert.Equal("Num3", Game.Sprite("Num1")); // the roll that seed 1 gives
         game.Play("wait 6");
         Game.AssertOn(4, Game.Shown("1").transform);
         Game.AssertOn(1, Game.Shown("2").transform);
