@@ -40,6 +40,7 @@ public class Loading : MonoBehaviour
                 SetLoadingPercentage(displayProgress);
                 yield return new WaitForEndOfFrame();
             }
+            yield return new WaitForEndOfFrame();
         }
         // Once loading reaches 0.9, the bar is run on to 100 before the scene is allowed to
         // switch.
