@@ -123,16 +123,15 @@ public class NumTurn : MonoBehaviour
         if (allNum1 == 63)
         {
             GameObject.Find("1").transform.position = StartPos1 + new Vector3(0, -7, 0);
-            Application.LoadLevel("End");
+            if (OnWalk == false) Application.LoadLevel("End");
         }
 
         if (allNum1 > 63)
         {
-            GameObject.Find("1").transform.position = StartPos1 + new Vector3(7 - 1 * (allNum1 - 63), -7, 0);
-            // A count past 63 bounces back by the overshoot, so 65 becomes 61. The position
-            // written just above is replaced on the next frame by the branch for the reflected
-            // count.
-            allNum1 = 63 - (allNum1 - 63);
+            GameObject.Find("1").transform.position = StartPos1 + new Vector3(1 * (allNum1 - 63), -7, 0);
+            // A count past 63 bounces back by the overshoot, so 65 becomes 61. During a walk the
+            // piece is shown on the reflected square and the count is reflected once it stops.
+            if (OnWalk == false) allNum1 = 63 - (allNum1 - 63);
         }
 
 

@@ -112,15 +112,14 @@ public class NumTurn1 : MonoBehaviour
         if (allNum2 == 63)
         {
             GameObject.Find("2").transform.position = StartPos2 + new Vector3(0, -7, 0);
-            Application.LoadLevel("End");
+            if (OnWalk == false) Application.LoadLevel("End");
         }
 
         if (allNum2 > 63)
         {
-            GameObject.Find("2").transform.position = StartPos2 + new Vector3(7 - 1 * (allNum2 - 63), -7, 0);
-            // Overshoot is reflected, so 66 becomes 60. The next frame places the piece for the
-            // reflected count.
-            allNum2 = 63 - (allNum2 - 63);
+            GameObject.Find("2").transform.position = StartPos2 + new Vector3(1 * (allNum2 - 63), -7, 0);
+            // Overshoot is reflected, so 66 becomes 60, once the walk has stopped.
+            if (OnWalk == false) allNum2 = 63 - (allNum2 - 63);
         }
 
 

@@ -53,16 +53,36 @@ public class MenuTests
     }
 
     [Fact]
-    public void LandingOnTheLastSquareOpensTheEndScreenWhoseButtonsRestartAndExit()
+    public void AWalkPastTheLastSquareTurnsBackAtIt()
     {
         var game = Game.Board(1);
-        Game.Script<NumTurn>("Num1").allNum1 = 62;
-        game.Play("hold Num1 10", "wait 6");
+        var one = Game.Script<NumTurn>("Num1");
+        var two = Game.Script<NumTurn1>("Num2");
+        one.allNum1 = two.allNum2 = 62; // stands in for the turns it takes to get there
+        game.Play("hold Num1 10", "wait 1"); // each rolls a three: steps to 63 and one back
+        Game.AssertOn(62, Game.Shown("1").transform);
+        game.Play("wait 4", "click Right", "hold Num2 10", "wait 6");
+        Assert.Equal("Main", Engine.SceneName);
+        Assert.Equal(61, one.allNum1);
+        Game.AssertOn(61, Game.Shown("1").transform);
+        Assert.Equal(61, two.allNum2);
+        Game.AssertOn(61, Game.Shown("2").transform);
+    }
+
+    [Fact]
+    public void LandingOnTheLastSquareOpensTheEndScreenWhoseButtonsRestartAndExit()
+    {
+        Game Ending()
+        {
+            var game = Game.Board(1);
+            Game.Script<NumTurn>("Num1").allNum1 = 60; // a three takes it to 63
+            return game.Play("hold Num1 10", "wait 6");
+        }
+        var game = Ending();
         Assert.Equal("End", Engine.SceneName);
         game.Play("click Restart", "wait 0.1");
         Assert.Equal("Main", Engine.SceneName);
-        Game.Script<NumTurn>("Num1").allNum1 = 62;
-        game.Play("hold Num1 10", "wait 6", "click Exit");
+        Ending().Play("click Exit");
         Assert.True(Engine.HasQuit);
     }
 }
