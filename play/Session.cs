@@ -1,4 +1,4 @@
-// The start's input: each command a line, played on the stand-in engine one frame (0.02 s) at a time.
+// The start's input: each command a line, played on the stand-in engine one frame (1/60 s) at a time.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,7 +28,7 @@ public class Session
             case "hold" when words.Length == 3 && int.TryParse(words[2], out var frames) && frames > 0:
                 return Press(words[1], frames) ?? $"held {words[1]} for {frames} frames";
             case "wait" when words.Length == 2 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) && seconds >= 0:
-                Frames((int)Math.Round(seconds / 0.02));
+                Frames((int)Math.Round(seconds * 60));
                 return $"waited {words[1]} s";
             case "look" when words.Length == 1:
                 return Look();

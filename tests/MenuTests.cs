@@ -31,11 +31,11 @@ public class MenuTests
         Assert.Equal("LoadingScene", Engine.SceneName);
         for (var percent = 2; percent <= 100; percent++)
         {
-            game.Play("wait 0.02");
+            game.Play("wait 0.017");
             Assert.Equal(percent + "%", Game.Script<Text>("Text").text);
             Assert.Equal(percent * 0.01f, Game.Script<Slider>("Slider").value, 4);
         }
-        game.Play("wait 0.02");
+        game.Play("wait 0.017");
         Assert.Equal("Main", Engine.SceneName);
     }
 

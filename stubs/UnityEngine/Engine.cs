@@ -149,8 +149,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale { get; set; } = 1;
-        public static float deltaTime => 0.02f * timeScale;
-        public static float fixedDeltaTime => 0.02f;
+        /// <summary>Frames come at 60 a second, as on a display's refresh.</summary>
+        public static float deltaTime => timeScale / 60f;
     }
 
     public static class Random
