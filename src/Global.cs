@@ -14,7 +14,7 @@ public class Global : MonoBehaviour
     /// </summary>
     public static Global GetInstance()
     {
-        if (instance == null)
+        if (ReferenceEquals(instance, null))
         {
             instance = new Global();
         }

@@ -25,7 +25,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void GoOpensTheLoadingScreenWhoseBarCountsAStepAFrameThenOpensMain()
+    public void GoOpensTheLoadingScreenWhoseBarCountsAStepAFrameThenOpensTheSceneNamedInGlobal()
     {
         var game = new Game().Play("click StartBtn", "click Go");
         Assert.Equal("LoadingScene", Engine.SceneName);
@@ -37,6 +37,16 @@ public class MenuTests
         }
         game.Play("wait 0.017");
         Assert.Equal("Main", Engine.SceneName);
+        Global.GetInstance().loadName = "End";
+        try
+        {
+            new Game().Play("click StartBtn", "click Go", "wait 2");
+            Assert.Equal("End", Engine.SceneName);
+        }
+        finally
+        {
+            Global.GetInstance().loadName = "Main";
+        }
     }
 
     [Fact]

@@ -11,6 +11,13 @@ namespace UnityEngine
     {
         public string name { get; set; } = "";
 
+        /// <summary>As in Unity, a component made with new, on no object, equals null.</summary>
+        public static bool operator ==(Object a, Object b) => ReferenceEquals(Live(a), Live(b));
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object other) => base.Equals(other);
+        public override int GetHashCode() => base.GetHashCode();
+        private static Object Live(Object obj) => obj is Component component && component.gameObject is null ? null : obj;
+
         /// <summary>Copies a prefab or scene object, with its components, into the loaded scene.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
