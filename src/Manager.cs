@@ -31,6 +31,7 @@ public class Manager : MonoBehaviour {
     public void Return()
 
     {
+        Time.timeScale = 1f;
         Application.LoadLevel("StartUI");
     }
 

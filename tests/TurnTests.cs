@@ -52,8 +52,9 @@ public class TurnTests
         var game = Game.Board(1).Play("hold Num1 10", "wait 6", "click ChangeA", "click ReStart", "wait 0.1");
         Assert.Equal("Main", Engine.SceneName);
         Game.AssertOn(1, Game.Shown("1").transform);
-        game.Play("click ChangeA", "click Return");
+        game.Play("click ChangeA", "click Return", "wait 1");
         Assert.Equal("StartUI", Engine.SceneName);
+        Assert.Equal(-0.2f, Game.Shown("Cloud1").transform.localPosition.x, 3);
         Game.Board(1).Play("click ChangeA", "click Quit");
         Assert.True(Engine.HasQuit);
     }
