@@ -35,16 +35,16 @@ public class ALL : MonoBehaviour
 
                     // Cells are one unit apart: j = 0 gives x = -4.15, j = 7 gives x = 2.85; row i
                     // sits at y = 4.15 - i.
-                    GameObject x = Instantiate(Prefabs[dd], new Vector3(-4.15f + 1f * j, 4.15f - 1f * i, 0), Quaternion.identity);
+                    GameObject tile = Instantiate(Prefabs[dd], new Vector3(-4.15f + 1f * j, 4.15f - 1f * i, 0), Quaternion.identity);
 
                     // 设置父对象为Board
-                    x.transform.parent = GameObject.Find("Board").transform;
+                    tile.transform.parent = GameObject.Find("Board").transform;
                     // 设置当前物体名字为X dd
-                    x.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                    x.GetComponent<SpriteRenderer>().color = Color.black;
+                    tile.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                    tile.GetComponent<SpriteRenderer>().color = Color.black;
                     // The prefab index stays in the name, so tiles can be told apart by name
                     // later.
-                    x.name = "X" + dd;
+                    tile.name = "X" + dd;
                     // 找到边转换i
                     if (dd == 190 || dd == 191 || dd == 192)
                     {
@@ -64,7 +64,7 @@ public class ALL : MonoBehaviour
                     {
                         GuaNum[GuaNumnum] = Name;
                         // Tiles in this group are shown white, all the others black.
-                        x.GetComponent<SpriteRenderer>().color = Color.white;
+                        tile.GetComponent<SpriteRenderer>().color = Color.white;
                         GuaNumnum++;
                     }
                     // Moves the three-prefab window along. Example: zz = 276 becomes 279, goes
@@ -84,14 +84,14 @@ public class ALL : MonoBehaviour
                 // from the end of the row above.
                 if (i == 1 || i == 3 || i == 5 || i == 7)
                 {
-                    GameObject Y = Instantiate(Prefabs[dd], new Vector3(2.85f - 1f * j, 4.15f - 1f * i, 0), Quaternion.identity);
+                    GameObject tile = Instantiate(Prefabs[dd], new Vector3(2.85f - 1f * j, 4.15f - 1f * i, 0), Quaternion.identity);
 
                     // 设置父对象为Board
-                    Y.transform.parent = GameObject.Find("Board").transform;
+                    tile.transform.parent = GameObject.Find("Board").transform;
                     // 设置当前物体名字为X dd
-                    Y.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                    Y.GetComponent<SpriteRenderer>().color = Color.black;
-                    Y.name = "X" + dd;
+                    tile.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                    tile.GetComponent<SpriteRenderer>().color = Color.black;
+                    tile.name = "X" + dd;
                     // 找到边转换i
                     if (dd == 190 || dd == 191 || dd == 192)
                     {
@@ -108,7 +108,7 @@ public class ALL : MonoBehaviour
                     if (dd == 280 || dd == 281 || dd == 282 || dd == 225 || dd == 226 || dd == 227)
                     {
                         GuaNum[GuaNumnum] = Name;
-                        Y.GetComponent<SpriteRenderer>().color = Color.white;
+                        tile.GetComponent<SpriteRenderer>().color = Color.white;
                         GuaNumnum++;
                     }
                     zz += 3;
