@@ -154,28 +154,28 @@ public class NumTurn : MonoBehaviour
                     // With int arguments, Range excludes the upper bound, giving 1 to 6. The face
                     // is rerolled every frame while the button is held, so the face showing at
                     // release decides the move.
-                    int RS = UnityEngine.Random.Range(1, 7);//对骰子随机初始化
-                    if (RS == 1)
+                    int face = UnityEngine.Random.Range(1, 7);//对骰子随机初始化
+                    if (face == 1)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num1;
                     }
-                    if (RS == 2)
+                    if (face == 2)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num2;
                     }
-                    if (RS == 3)
+                    if (face == 3)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num3;
                     }
-                    if (RS == 4)
+                    if (face == 4)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num4;
                     }
-                    if (RS == 5)
+                    if (face == 5)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num5;
                     }
-                    if (RS == 6)
+                    if (face == 6)
                     {
                         GameObject.Find("Num1").GetComponent<SpriteRenderer>().sprite = Num6;
                     }
@@ -290,17 +290,17 @@ public class NumTurn : MonoBehaviour
                             Switch1.SetActive(true);
                             Switch2.SetActive(true);
                             //生成文字和牌
-                            GameObject g2 = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(-7.5f, 0.6f, 0), Quaternion.identity);
-                            GameObject g3 = Instantiate(YPrefabs[Random.Range(0, 6)], new Vector3(-5.5f, 0f, 0), Quaternion.identity);
-                            g3.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                            g3.name = "SwitchNum";
-                            g2.name = "SwitchNumWord";
+                            GameObject switchNumWord = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(-7.5f, 0.6f, 0), Quaternion.identity);
+                            GameObject switchNum = Instantiate(YPrefabs[Random.Range(0, 6)], new Vector3(-5.5f, 0f, 0), Quaternion.identity);
+                            switchNum.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+                            switchNum.name = "SwitchNum";
+                            switchNumWord.name = "SwitchNumWord";
                             // Layer "Chess" with order 2 draws these above lower orders in that
                             // layer.
-                            g3.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g2.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g3.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                            g2.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            switchNum.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            switchNumWord.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            switchNum.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            switchNumWord.GetComponent<SpriteRenderer>().sortingOrder = 2;
                         }
 
 
@@ -315,15 +315,15 @@ public class NumTurn : MonoBehaviour
                         if (allNum1 == all.GuaNum[a] && allNum1 != 0)
                         {
                             Debug.Log("八卦1");
-                            GameObject g6 = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(-7.5f, 0.6f, 0), Quaternion.identity);
-                            GameObject g7 = Instantiate(YPrefabs[Random.Range(0, 6)], new Vector3(-5.5f, 0f, 0), Quaternion.identity);
-                            g7.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                            g6.name = "Y";
-                            g7.name = "YNum";
-                            g6.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g7.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g6.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                            g7.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            GameObject yWord = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(-7.5f, 0.6f, 0), Quaternion.identity);
+                            GameObject yNum = Instantiate(YPrefabs[Random.Range(0, 6)], new Vector3(-5.5f, 0f, 0), Quaternion.identity);
+                            yNum.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+                            yWord.name = "Y";
+                            yNum.name = "YNum";
+                            yWord.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            yNum.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            yWord.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            yNum.GetComponent<SpriteRenderer>().sortingOrder = 2;
                             JianCe1 = false;
                         }
                     }

@@ -138,28 +138,28 @@ public class NumTurn1 : MonoBehaviour
                     timer.timer = 30;
                     // This yields a face from 1 to 6 and is rerolled every held frame, so the last
                     // face before release counts.
-                    int RS = UnityEngine.Random.Range(1, 7);
-                    if (RS == 1)
+                    int face = UnityEngine.Random.Range(1, 7);
+                    if (face == 1)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num1;
                     }
-                    if (RS == 2)
+                    if (face == 2)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num2;
                     }
-                    if (RS == 3)
+                    if (face == 3)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num3;
                     }
-                    if (RS == 4)
+                    if (face == 4)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num4;
                     }
-                    if (RS == 5)
+                    if (face == 5)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num5;
                     }
-                    if (RS == 6)
+                    if (face == 6)
                     {
                         GameObject.Find("Num2").GetComponent<SpriteRenderer>().sprite = Num6;
                     }
@@ -273,17 +273,17 @@ public class NumTurn1 : MonoBehaviour
                             Switch1.SetActive(true);
                             Switch2.SetActive(true);
                             //奖惩图案和文字生成
-                            GameObject g4 = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(4.75f, 0.6f, 0), Quaternion.identity);
-                            GameObject g5 = Instantiate(YPrefabs2[Random.Range(0, 6)], new Vector3(6.75f, 0f, 0), Quaternion.identity);
-                            g5.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                            g5.name = "SwitchNum";
-                            g4.name = "SwitchNumWord";
+                            GameObject switchNumWord = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(4.75f, 0.6f, 0), Quaternion.identity);
+                            GameObject switchNum = Instantiate(YPrefabs2[Random.Range(0, 6)], new Vector3(6.75f, 0f, 0), Quaternion.identity);
+                            switchNum.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+                            switchNum.name = "SwitchNum";
+                            switchNumWord.name = "SwitchNumWord";
                             // The "Chess" layer at order 2 keeps these above lower orders in that
                             // layer.
-                            g5.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g4.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g5.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                            g4.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            switchNum.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            switchNumWord.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            switchNum.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            switchNumWord.GetComponent<SpriteRenderer>().sortingOrder = 2;
                         }
 
 
@@ -296,15 +296,15 @@ public class NumTurn1 : MonoBehaviour
                         if (allNum2 == all.GuaNum[a] && allNum2 != 0)
                         {
                             Debug.Log("八卦2");
-                            GameObject g8 = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(4.75f, 0.6f, 0), Quaternion.identity);
-                            GameObject g9 = Instantiate(YPrefabs2[Random.Range(0, 6)], new Vector3(6.75f, 0f, 0), Quaternion.identity);
-                            g9.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                            g8.name = "Y";
-                            g9.name = "YNum";
-                            g8.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g9.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
-                            g8.GetComponent<SpriteRenderer>().sortingOrder = 2;
-                            g9.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            GameObject yWord = Instantiate(all.Prefabs[Random.Range(0, 180)], new Vector3(4.75f, 0.6f, 0), Quaternion.identity);
+                            GameObject yNum = Instantiate(YPrefabs2[Random.Range(0, 6)], new Vector3(6.75f, 0f, 0), Quaternion.identity);
+                            yNum.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+                            yWord.name = "Y";
+                            yNum.name = "YNum";
+                            yWord.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            yNum.GetComponent<SpriteRenderer>().sortingLayerName = "Chess";
+                            yWord.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                            yNum.GetComponent<SpriteRenderer>().sortingOrder = 2;
                             JianCe = false;
                         }
                     }
