@@ -10,8 +10,6 @@ using System;
 public class CreatScr: MonoBehaviour{
     public string[] m_trantxt;
     private string[] m_txtdata;
-    private string[] strs;
-    private string m_string;
     private NumTurn numTurnScr;
     private NumTurn1 numTurnScr1;
     private ALL allScr;
@@ -38,8 +36,7 @@ public class CreatScr: MonoBehaviour{
 
         // The hint file is one string with one entry per square, separated by '-'. Inside an entry
         // the fields are separated by '|'.
-        string str = text.text;
-        m_txtdata = str.Split('-');
+        m_txtdata = text.text.Split('-');
         for (int i = 0; i < m_txtdata.Length; i++)
         {
             // m_trantxt must be sized in the Inspector to at least the number of '-'-separated
