@@ -59,7 +59,7 @@ public class Timer : MonoBehaviour {
                     timer = timer - Time.deltaTime;
                     // The "00" format rounds to a whole two-digit number: 29.6 shows "30" and 5.4
                     // shows "05".
-                    t.GetComponent<Text>().text = "" + timer.ToString("00");
+                    t.GetComponent<Text>().text = timer.ToString("00");
                 }
                 else
                 {
